@@ -27,6 +27,10 @@ private void  MarGaya ()
 {
 print ("Theek");
 	gameOver = true;
+	PlayerPrefs.SetInt ("MyScore", score);
+	if (score > PlayerPrefs.GetInt ("High"))
+		PlayerPrefs.SetInt ("High", score);
+	PlayerPrefs.SetInt ("Ad", PlayerPrefs.GetInt ("Ad") + 1);
 }	
 	
 private void  OnGUI ()

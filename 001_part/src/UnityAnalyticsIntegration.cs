@@ -11,6 +11,7 @@ void Start(){
 	if (start) {
 		// The SDK starts only when start is ticked in the Inspector.
 		UnityAnalytics.StartSDK ("YOUR_UNITY_ANALYTICS_PROJECT_ID");
+		Analytics ();
 	}
 		}
 	void Analytics()

@@ -37,6 +37,7 @@ private void  Update()
 			
 		if (firebutton.Contains(touchHere))
 			{
+				gun.SendMessage("Shoot");
 			}
 
 		// A held touch sends its message on every frame, not once per press.

@@ -65,16 +65,19 @@ public class walkShootBoom : MonoBehaviour
 
 			if (GUI.Button(new Rect(0f, Screen.height - buttonsize * 2, buttonsize, buttonsize), string.Empty, jumpbutton))
 			{
+				player.SendMessage("Jump");
 			}
 
 			// RepeatButton returns true on every GUI pass while held, unlike Button, which fires
 			// once on release.
 			if (GUI.RepeatButton(new Rect(Screen.width - buttonsize, Screen.height - buttonsize, buttonsize, buttonsize), string.Empty, rightbutton))
 			{
+				player.SendMessage("MoveRight");
 			}
 
 			if (GUI.RepeatButton(new Rect(Screen.width - buttonsize * 2, Screen.height - buttonsize, buttonsize, buttonsize), string.Empty, leftbutton))
 			{
+				player.SendMessage("MoveLeft");
 			}
 
 			// OnGUI runs several times per frame, so this can send LayB more than once a frame.
