@@ -91,7 +91,9 @@ public static class Program
 			y.SendMessage("OnTriggerEnter2D", x.GetComponent<Collider2D>());
 		}
 		Send("Update");
+		GUI.inOnGUI = true;
 		Send("OnGUI");
+		GUI.inOnGUI = false;
 		foreach (var g in GameObject.scene.Select(g => g.GetComponent<GUIText>()).Where(t => t != null))
 			Console.WriteLine(g.text);
 		var hero = GameObject.Find("hero");

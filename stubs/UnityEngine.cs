@@ -137,16 +137,20 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) => held == key;
 	}
 
-	// Prints each control; a button answers true when this frame's click (y from the top) falls in it
+	// Prints each control; a button answers true when this frame's click (y from the top) falls in it.
+	// As in Unity, a control outside OnGUI throws
 	public static class GUI
 	{
 		public static Vector2? click;
+		public static bool inOnGUI;
 
 		public static void DrawTexture(Rect r, Texture t) => Console.WriteLine($"DrawTexture {t.name} {r}");
 		public static bool RepeatButton(Rect r, string text, GUIStyle s) => Button(r, text, s);
 
 		public static bool Button(Rect r, string text, GUIStyle s)
 		{
+			if (!inOnGUI)
+				throw new ArgumentException("GUI functions can only be called from OnGUI");
 			Console.WriteLine($"Button {s.name} {r} {text.Replace('\n', ' ')}");
 			return click.HasValue && r.Contains(click.Value);
 		}

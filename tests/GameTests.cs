@@ -85,6 +85,11 @@ public class GameTests
 		Assert.Contains("Button completeTexture", output.ToString());
 		Run("click 1000 500");
 		Assert.Equal("menu", Application.loadedLevelName);
+		// Set during play, gameComplete shows the same screen
+		Program.Load("5");
+		Find<DistanceFromTo>("hero").gameComplete = true;
+		Run("click 1000 500");
+		Assert.Equal("menu", Application.loadedLevelName);
 	}
 
 	[Fact]

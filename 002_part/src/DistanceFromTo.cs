@@ -47,6 +47,11 @@ public class DistanceFromTo : MonoBehaviour
 				GameObject.Find("hero").SendMessage("DieBitch");
 			}
 		}
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI.Button(new Rect(50f, 0f, 100f, 100f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, dist), " m"), s);
 
 		if (gameComplete)
 		{
@@ -55,11 +60,6 @@ public class DistanceFromTo : MonoBehaviour
 				Application.LoadLevel("menu");
 
 		}
-	}
-
-	public virtual void OnGUI()
-	{
-		GUI.Button(new Rect(50f, 0f, 100f, 100f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, dist), " m"), s);
 	}
 
 	public virtual void OnTriggerEnter2D(Collider2D col)
