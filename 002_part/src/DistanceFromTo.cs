@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -51,7 +50,7 @@ public class DistanceFromTo : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.Button(new Rect(50f, 0f, 100f, 100f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, dist), " m"), s);
+		GUI.Button(new Rect(50f, 0f, 100f, 100f), dist + " m", s);
 
 		if (gameComplete)
 		{
